@@ -241,19 +241,19 @@ namespace OffLineBidingDocProduction.Common
                 document.Open();
                 int pageOffset = 0;
                 PdfReader reader;
-                List<Dictionary<String, Object>> AllBookmark = new List<Dictionary<String, Object>>();
+                List<System.util.INullValueDictionary<String, Object>> AllBookmark = new List<System.util.INullValueDictionary<String, Object>>();
                 for (int i = 0; i < fileList.Count; i++)
                 {
                     reader = new PdfReader(fileList[i]);
 
-                    IList<Dictionary<String, Object>> bookmarks = SimpleBookmark.GetBookmark(reader);
+                    IList<System.util.INullValueDictionary<String, Object>> bookmarks = SimpleBookmark.GetBookmark(reader);
                     if (bookmarks != null)
                     {
                         // The offset counts only the pages of earlier files, so it must be applied
                         // before this file's pages are added. For example, if the first file has 3
                         // pages, a bookmark to page 1 of the second file becomes page 4.
                         SimpleBookmark.ShiftPageNumbers(bookmarks, pageOffset, null);
-                        foreach (Dictionary<String, Object> dic in bookmarks)
+                        foreach (System.util.INullValueDictionary<String, Object> dic in bookmarks)
                             AllBookmark.Add(dic);
                     }
 

@@ -1,5 +1,4 @@
 using iTextSharp.text.pdf;
-using OffLineBidingDocProduction.Models;
 using System;
 using System.Windows.Forms;
 

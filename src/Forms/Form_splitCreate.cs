@@ -238,18 +238,19 @@ namespace OffLineBidingDocProduction.Forms
             {
                 // Only the file name is kept: "D:\in\ch1.pdf" becomes tmdir + folderPartBiz +
                 // "\ch1.pdf".
-                filePath1 = tmdir + GlobalPatams.folderPartBiz + "\\" + path.Substring(path.LastIndexOf("\\") + 1);
+                filePath1 = tmdir + GlobalPatams.folderPartBiz + "\\" + System.IO.Path.GetFileName(path);
             }
             else
             {
-                filePath1 = tmdir + GlobalPatams.folderPartTech + "\\" + path.Substring(path.LastIndexOf("\\") + 1);
+                filePath1 = tmdir + GlobalPatams.folderPartTech + "\\" + System.IO.Path.GetFileName(path);
             }
-            // Both steps always run, and success is shown only when both return true.
+            // All three steps always run, and success is shown only when all return true.
             bool bool_1 = CopyToFolder(path, filePath1);
             bool bool_2 = XmlHelper.DeleteNode_Att(GlobalPatams.docId, _strNodeId);
+            bool bool_3 = XmlHelper.InsertNodes_Att(GlobalPatams.docId, _strNodeId, _strNodeName, filePath1, null);
 
             string msg = "保存失败";
-            if (bool_2 && bool_1)
+            if (bool_2 && bool_1 && bool_3)
             {
                 msg = "保存成功";
             }
