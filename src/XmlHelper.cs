@@ -102,9 +102,9 @@ namespace OffLineBidingDocProduction
         }
 
         /// <summary>
-        /// 添加附件节点
+        /// 修改文档的附件并保存；文档未保存或文件无法写入时返回false
         /// </summary>
-        public static bool InsertNodes_Att(string docId, string nodeId, string nodeName, string attName, object other)
+        private static bool ChangeAtts(string docId, Action<XmlDocument, XmlElement> change)
         {
             try
             {
@@ -114,19 +114,30 @@ namespace OffLineBidingDocProduction
                 {
                     return false;
                 }
-                XmlElement att = xml.CreateElement("att");
-                att.SetAttribute("nodeId", nodeId);
-                att.SetAttribute("nodeName", nodeName);
-                att.SetAttribute("attName", attName);
-                doc.AppendChild(att);
+                change(xml, doc);
                 xml.Save(settingsPath);
                 return true;
             }
             catch (Exception ex)
             {
-                Log.add("Err", "添加附件失败:" + ex.ToString());
+                Log.add("Err", "保存附件失败:" + ex.ToString());
                 return false;
             }
+        }
+
+        /// <summary>
+        /// 添加附件节点
+        /// </summary>
+        public static bool InsertNodes_Att(string docId, string nodeId, string nodeName, string attName, object other)
+        {
+            return ChangeAtts(docId, (xml, doc) =>
+            {
+                XmlElement att = xml.CreateElement("att");
+                att.SetAttribute("nodeId", nodeId);
+                att.SetAttribute("nodeName", nodeName);
+                att.SetAttribute("attName", attName);
+                doc.AppendChild(att);
+            });
         }
 
         /// <summary>
@@ -134,14 +145,8 @@ namespace OffLineBidingDocProduction
         /// </summary>
         public static bool DeleteNode_Att(string docId, string nodeId)
         {
-            try
+            return ChangeAtts(docId, (xml, doc) =>
             {
-                XmlDocument xml = Load();
-                XmlElement doc = FindDoc(xml, docId);
-                if (doc == null)
-                {
-                    return false;
-                }
                 XmlNodeList atts = doc.SelectNodes("att");
                 for (int i = atts.Count - 1; i >= 0; i--)
                 {
@@ -150,14 +155,7 @@ namespace OffLineBidingDocProduction
                         doc.RemoveChild(atts[i]);
                     }
                 }
-                xml.Save(settingsPath);
-                return true;
-            }
-            catch (Exception ex)
-            {
-                Log.add("Err", "删除附件失败:" + ex.ToString());
-                return false;
-            }
+            });
         }
 
         /// <summary>
