@@ -35,11 +35,12 @@ namespace OffLineBidingDocProduction
                     if (System.IO.Path.HasExtension(logFileName))
                     {
                         if (!Directory.Exists(LogPath)) Directory.CreateDirectory(LogPath);
-                        var sw = new StreamWriter(logFileName, true, System.Text.Encoding.Default);
-                        sw.WriteLine(DateTime.Now.ToString() + "       " + content);
-                        sw.Flush();
-                        sw.Close();
-                        sw.Dispose();
+                        using (var sw = new StreamWriter(logFileName, true, System.Text.Encoding.Default))
+                        {
+                            sw.WriteLine(DateTime.Now.ToString() + "       " + content);
+                            sw.Flush();
+                            sw.Close();
+                        }
                     }
 
                 }
@@ -76,11 +77,12 @@ namespace OffLineBidingDocProduction
                     if (System.IO.Path.HasExtension(logFileName))
                     {
                         if (!Directory.Exists(LogPath)) Directory.CreateDirectory(LogPath);
-                        var sw = new StreamWriter(logFileName, true, System.Text.Encoding.Default);
-                        sw.WriteLine(DateTime.Now.ToString() + "       " + content);
-                        sw.Flush();
-                        sw.Close();
-                        sw.Dispose();
+                        using (var sw = new StreamWriter(logFileName, true, System.Text.Encoding.Default))
+                        {
+                            sw.WriteLine(DateTime.Now.ToString() + "       " + content);
+                            sw.Flush();
+                            sw.Close();
+                        }
                     }
 
 

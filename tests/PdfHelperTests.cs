@@ -38,6 +38,21 @@ namespace OffLineBidingDocProduction.Tests
             PdfReader reader = new PdfReader(output);
             Assert.Equal(new[] { "根@1", "1.1. 第一章@1", "1.1.1. 第一节@3", "1.2. 第二章@4" }, TestFiles.Bookmarks(reader));
             Assert.Equal(new float[] { 300, 300, 320, 310 }, new[] { 1, 2, 3, 4 }.Select(p => TestFiles.SourceWidth(reader, p)));
+
+            // One-page attachments deep in the tree each get a page, and so does the next chapter.
+            dt = Table();
+            dt.Rows.Add("R", "根", "", "", "1");
+            dt.Rows.Add("A", "第一章", "", "R", "1");
+            dt.Rows.Add("A1", "第一节", "", "A", "1");
+            dt.Rows.Add("X", "一", TestFiles.Pdf(Path.Combine(dir, "x.pdf"), 1, 330), "A1", "1");
+            dt.Rows.Add("Y", "二", TestFiles.Pdf(Path.Combine(dir, "y.pdf"), 1, 340), "A1", "2");
+            dt.Rows.Add("B", "第二章", Path.Combine(dir, "b.pdf"), "R", "2");
+
+            Assert.True(PdfHelper.mergePDFFiles(dt, Path.Combine(dir, "deep.pdf"), ref err));
+
+            reader = new PdfReader(Path.Combine(dir, "deep.pdf"));
+            Assert.Equal(new[] { "根@1", "1.1. 第一章@1", "1.1.1. 第一节@1", "1.1.1.1. 一@1", "1.1.1.2. 二@2", "1.2. 第二章@3" }, TestFiles.Bookmarks(reader));
+            Assert.Equal(new float[] { 330, 340, 310 }, new[] { 1, 2, 3 }.Select(p => TestFiles.SourceWidth(reader, p)));
         }
 
         [Fact]

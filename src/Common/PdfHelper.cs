@@ -23,6 +23,7 @@ namespace OffLineBidingDocProduction.Common
         public static bool mergePDFFiles(DataTable dtBookMark, string outMergeFile, ref string err)
         {
             bool ret = true;
+            FileStream output = null;
             try
             {
                 // Rows are expected to carry node_id, node_name, node_att (path of an attachment
@@ -37,7 +38,8 @@ namespace OffLineBidingDocProduction.Common
                 {
                     PdfReader reader;
                     Document document = new Document(iTextSharp.text.PageSize.A4);
-                    PdfWriter writer = PdfWriter.GetInstance(document, new FileStream(outMergeFile, FileMode.Create));
+                    output = new FileStream(outMergeFile, FileMode.Create);
+                    PdfWriter writer = PdfWriter.GetInstance(document, output);
                     document.Open();
                     PdfContentByte cb = writer.DirectContent;
                     document.NewPage();
@@ -82,6 +84,8 @@ namespace OffLineBidingDocProduction.Common
                             page = writer.GetImportedPage(reader, pe);
                             cb.AddTemplate(page, 0, 0);
                         }
+                        writer.FreeReader(reader);
+                        reader.Close();
                     }
 
                     int markLevel = currMarkLevel + 1;
@@ -124,6 +128,8 @@ namespace OffLineBidingDocProduction.Common
                                 page = writer.GetImportedPage(reader, pe);
                                 cb.AddTemplate(page, 0, 0);
                             }
+                            writer.FreeReader(reader);
+                            reader.Close();
                         }
 
                         // The recursion may set prevNoPgClassmateChapt to true by ref, which
@@ -136,6 +142,11 @@ namespace OffLineBidingDocProduction.Common
             }
             catch (Exception ex)
             {
+                // The document was left open, so the output file is released here.
+                if (output != null)
+                {
+                    output.Close();
+                }
                 err = "生成pdf，失败";
                 ret = false;
             }
@@ -173,6 +184,8 @@ namespace OffLineBidingDocProduction.Common
                 if (!string.IsNullOrWhiteSpace(subnode_att))
                 {
                     currNodeHasAttPage = true;
+                    // Any attachment fills the page, so the next sibling starts a new page.
+                    prevHaveAttPage = true;
                     //合并组附件内容中
                     PdfReader reader = new PdfReader(subnode_att);
                     int cnt = reader.NumberOfPages;
@@ -181,18 +194,18 @@ namespace OffLineBidingDocProduction.Common
                         if (pe > 1)
                         {
                             document.NewPage();
-                            // Only attachments of two or more pages raise the flags here. After a
-                            // one-page attachment, the next sibling stays on the same page unless
-                            // a flag is already set.
-                            prevHaveAttPage = true;
-                            newPage_classMate = prevHaveAttPage;
                         }
                         PdfImportedPage page2 = writer.GetImportedPage(reader, pe);
                         cb.AddTemplate(page2, 0, 0);
                     }
+                    writer.FreeReader(reader);
+                    reader.Close();
                 }
                 // The child call receives this level's flag by ref and can raise it.
                 MergeOthPdf(document, section2, subnode_id, dtBookMark, cb, writer, markLevel, currNodeHasAttPage, ref prevHaveAttPage);
+                // A page drawn here or further down also moves the parent's next sibling onto a
+                // new page.
+                newPage_classMate |= prevHaveAttPage;
             }
         }
 
@@ -205,38 +218,52 @@ namespace OffLineBidingDocProduction.Common
         {
             PdfReader reader;
             Document document = new Document(iTextSharp.text.PageSize.A4);
-            PdfWriter writer = PdfWriter.GetInstance(document, new FileStream(outMergeFile, FileMode.Create));
-            document.Open();
-            PdfContentByte cb = writer.DirectContent;
-            PdfImportedPage page;
-
-            for (int n = 0; n < fileList.Count; n++)
+            FileStream output = new FileStream(outMergeFile, FileMode.Create);
+            PdfWriter writer = PdfWriter.GetInstance(document, output);
+            try
             {
-                reader = new PdfReader(fileList[n]);
-                int cnt = reader.NumberOfPages;
-                for (int pe = 1; pe <= cnt; pe++)
+                document.Open();
+                PdfContentByte cb = writer.DirectContent;
+                PdfImportedPage page;
+
+                for (int n = 0; n < fileList.Count; n++)
                 {
-                    // Every imported page, the first included, gets its own page. Pages are drawn
-                    // at the origin without scaling onto A4 pages.
-                    document.NewPage();
-                    page = writer.GetImportedPage(reader, pe);
-                    cb.AddTemplate(page, 0, 0);
+                    reader = new PdfReader(fileList[n]);
+                    int cnt = reader.NumberOfPages;
+                    for (int pe = 1; pe <= cnt; pe++)
+                    {
+                        // Every imported page, the first included, gets its own page. Pages are
+                        // drawn at the origin without scaling onto A4 pages.
+                        document.NewPage();
+                        page = writer.GetImportedPage(reader, pe);
+                        cb.AddTemplate(page, 0, 0);
+                    }
+                    writer.FreeReader(reader);
+                    reader.Close();
                 }
+                document.Close();
             }
-            document.Close();
+            finally
+            {
+                // A source that cannot be read leaves the document open, so the output file is
+                // released here as well.
+                output.Close();
+            }
         }
 
         public static bool mergePDFFiles(List<string> fileList, DataTable dtBookMark, string outMergeFile)
         {
             bool ret = true;
+            FileStream output = null;
 
             try
             {
 
                 //合并包下的文件的书签生成
                 Document document = new Document(PageSize.A4);
+                output = new FileStream(outMergeFile, FileMode.Create);
                 // PdfCopy keeps each source page as it is, including its own page size.
-                PdfCopy copy = new PdfCopy(document, new FileStream(outMergeFile, FileMode.Create));
+                PdfCopy copy = new PdfCopy(document, output);
 
                 document.Open();
                 int pageOffset = 0;
@@ -265,6 +292,8 @@ namespace OffLineBidingDocProduction.Common
                     {
                         copy.AddPage(copy.GetImportedPage(reader, ++page));
                     }
+                    copy.FreeReader(reader);
+                    reader.Close();
                 }
                 // Outlines are set after all pages are added and before Close.
                 copy.Outlines = AllBookmark;
@@ -272,7 +301,11 @@ namespace OffLineBidingDocProduction.Common
             }
             catch (Exception ex)
             {
-                // Any exception returns false without a message.
+                // Any exception returns false without a message, once the output file is released.
+                if (output != null)
+                {
+                    output.Close();
+                }
                 ret = false;
             }
             return ret;

@@ -360,10 +360,10 @@ namespace OffLineBidingDocProduction.Forms
                 // goalFolder is GlobalPatams.folderExportPart.
                 string goalPath = outputFolder + goalFolder + @"\" + goalPdfNameExt;
                 bool flag1 = CopyToFolder(pdfPath, goalPath);
-                // The node is deleted and re-inserted even when the copy failed, because all three
-                // calls always run.
-                bool flag2 = XmlHelper.DeleteNode_Att(GlobalPatams.docId, xmlNodeId);
-                bool flag3 = XmlHelper.InsertNodes_Att(GlobalPatams.docId, xmlNodeId, xmlNodeName, pdfName, null);
+                // The node is replaced only once the copy is made, so a failed copy keeps the old
+                // node.
+                bool flag2 = flag1 && XmlHelper.DeleteNode_Att(GlobalPatams.docId, xmlNodeId);
+                bool flag3 = flag1 && XmlHelper.InsertNodes_Att(GlobalPatams.docId, xmlNodeId, xmlNodeName, pdfName, null);
 
                 // All three steps must succeed for true. A failure does not say which step failed.
                 flag = flag1 & flag2 & flag3;
@@ -405,9 +405,13 @@ namespace OffLineBidingDocProduction.Forms
                 bool flag_tech = savePdfToFolder(tb_tech_path, GlobalPatams.folderExportPart, GlobalPatams.fileName_tech, "tech", "技术标");
                 bool flag_qua = savePdfToFolder(tb_qua_path, GlobalPatams.folderExportPart, GlobalPatams.fileName_qua, "qua", "证照标");
 
-                // Success is reported if any one part saved, so a form with only one path filled
-                // still says "保存完毕". Empty slots return false and do not count against this.
-                if (flag_price | flag_biz | flag_tech | flag_qua)
+                // Success is reported only if every part with a path saved, so a form with only one
+                // path filled still says "保存完毕". Empty slots return false and do not count
+                // against this.
+                if ((flag_price || string.IsNullOrWhiteSpace(tb_priceAtt_path)) &&
+                    (flag_biz || string.IsNullOrWhiteSpace(tb_biz_path)) &&
+                    (flag_tech || string.IsNullOrWhiteSpace(tb_tech_path)) &&
+                    (flag_qua || string.IsNullOrWhiteSpace(tb_qua_path)))
                 {
                     MessageBox.Show("保存完毕。");
                 }

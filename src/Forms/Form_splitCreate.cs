@@ -244,10 +244,11 @@ namespace OffLineBidingDocProduction.Forms
             {
                 filePath1 = tmdir + GlobalPatams.folderPartTech + "\\" + System.IO.Path.GetFileName(path);
             }
-            // All three steps always run, and success is shown only when all return true.
+            // The node is replaced only once the copy is made, and success is shown only when all
+            // three steps return true.
             bool bool_1 = CopyToFolder(path, filePath1);
-            bool bool_2 = XmlHelper.DeleteNode_Att(GlobalPatams.docId, _strNodeId);
-            bool bool_3 = XmlHelper.InsertNodes_Att(GlobalPatams.docId, _strNodeId, _strNodeName, filePath1, null);
+            bool bool_2 = bool_1 && XmlHelper.DeleteNode_Att(GlobalPatams.docId, _strNodeId);
+            bool bool_3 = bool_1 && XmlHelper.InsertNodes_Att(GlobalPatams.docId, _strNodeId, _strNodeName, filePath1, null);
 
             string msg = "保存失败";
             if (bool_2 && bool_1 && bool_3)
