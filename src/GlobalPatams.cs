@@ -204,8 +204,7 @@ namespace OffLineBidingDocProduction
             // Any exception becomes null. CopyFile treats a null or blank hash as a failure.
             try
             {
-                var files = Jalneria.CMS.Common.SecureHelper.GetMD5HashFromFile(filePath);
-                return files;
+                return Jalneria.CMS.Common.SecureHelper.GetMD5HashFromFile(filePath);
             }
             catch (System.Exception ex)
             {
@@ -429,18 +428,15 @@ namespace OffLineBidingDocProduction
                 }
                 else
                 {
-                    // This literal must match folderExportPart, the folder CreateOutputFolder
-                    // creates. If only one of them is renamed, the write throws and false is
-                    // returned.
-                    string currpath1 = "exportPart";
+                    string currpath1 = folderExportPart;
                     string path1 = folderPath + currpath1 + "\\";
                     string tenderJsonPath = path1 + "BidDocInfo.txt";
 
-                    System.IO.File.WriteAllText(@tenderJsonPath, jsonDocInfo, Encoding.UTF8);
+                    System.IO.File.WriteAllText(tenderJsonPath, jsonDocInfo, Encoding.UTF8);
 
                     string tenderAttJsonPath = path1 + "BidDocAttInfo.txt";
 
-                    System.IO.File.WriteAllText(@tenderAttJsonPath, jsonDocAttInfo, Encoding.UTF8);
+                    System.IO.File.WriteAllText(tenderAttJsonPath, jsonDocAttInfo, Encoding.UTF8);
                 }
             }
             catch (Exception ex)
@@ -481,7 +477,7 @@ namespace OffLineBidingDocProduction
                     string path1 = folderPath + currpath1 + "\\";
                     string jsonPath = path1 + "sessionKey.txt";
 
-                    System.IO.File.WriteAllText(@jsonPath, jsonStr, Encoding.UTF8);
+                    System.IO.File.WriteAllText(jsonPath, jsonStr, Encoding.UTF8);
                 }
             }
             catch (Exception ex)
@@ -539,16 +535,15 @@ namespace OffLineBidingDocProduction
                     DataRow dr = dt.NewRow();
                     dr["node_id"] = nodeId;
                     dr["node_name"] = fieldName ;
-                    dr["node_att"] = @XmlHelper.GetNodeMainFile(docId, nodeId);
+                    dr["node_att"] = XmlHelper.GetNodeMainFile(docId, nodeId);
                     dr["parent_id"] = "";
                     // The sort value is stored as text, so sorting on this column is textual: "10"
                     // comes before "2".
-                    dr["sort"] = 1.ToString();
+                    dr["sort"] = "1";
                     dt.Rows.Add(dr);
 
                     //创建子节点
-                    string strChild = strChilds;
-                    GetChildRows(dt, strChild, nodeId, docId);
+                    GetChildRows(dt, strChilds, nodeId, docId);
                 }
                 return dt;
             }
@@ -576,7 +571,7 @@ namespace OffLineBidingDocProduction
                     dr["node_name"] = ja[i]["fieldName"].ToString();
                     dr["node_att"] = XmlHelper.GetNodeMainFile(docId, fieldId);
                     dr["parent_id"] = parentId;
-                    dr["sort"] = ja[i]["sortNum"].ToString(); ;
+                    dr["sort"] = ja[i]["sortNum"].ToString();
                     dt.Rows.Add(dr);
 
                     string strChild = ja[i]["sub"].ToString();
