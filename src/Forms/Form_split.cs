@@ -16,31 +16,31 @@ namespace OffLineBidingDocProduction.Forms
             this.ShowInTaskbar = false;
             this.Dock = DockStyle.Fill;
             //加载导出文件夹中已有的pdf文件。
-            string zhs_xmlPath = GlobalPatams.docId;
+            string docId = GlobalPatams.docId;
             // With no docId, no box is prefilled.
-            if (!string.IsNullOrWhiteSpace(zhs_xmlPath))
+            if (!string.IsNullOrWhiteSpace(docId))
             {
                 // outputFolder ends with a backslash, so file names can be appended directly.
                 string outputFolder = GlobalPatams.CreateOutputFolder() + GlobalPatams.folderExportPart + @"\";
                 // Only files that already exist fill a box. Otherwise the box keeps its designer
                 // value.
-                bool price_xmlPath = System.IO.File.Exists(outputFolder + GlobalPatams.fileName_Price);
-                bool biz_xmlPath = System.IO.File.Exists(outputFolder + GlobalPatams.fileName_biz);
-                bool qua_xmlPath = System.IO.File.Exists(outputFolder + GlobalPatams.fileName_qua);
-                bool tech_xmlPath = System.IO.File.Exists(outputFolder + GlobalPatams.fileName_tech);
-                if (price_xmlPath)
+                bool priceExists = System.IO.File.Exists(outputFolder + GlobalPatams.fileName_Price);
+                bool bizExists = System.IO.File.Exists(outputFolder + GlobalPatams.fileName_biz);
+                bool quaExists = System.IO.File.Exists(outputFolder + GlobalPatams.fileName_qua);
+                bool techExists = System.IO.File.Exists(outputFolder + GlobalPatams.fileName_tech);
+                if (priceExists)
                 {
                     this.tb_priceAtt.Text = outputFolder + GlobalPatams.fileName_Price;
                 }
-                if (biz_xmlPath)
+                if (bizExists)
                 {
                     this.tb_biz.Text = outputFolder + GlobalPatams.fileName_biz;
                 }
-                if (qua_xmlPath)
+                if (quaExists)
                 {
                     this.tb_qua.Text = outputFolder + GlobalPatams.fileName_qua;
                 }
-                if (tech_xmlPath)
+                if (techExists)
                 {
                     this.tb_tech.Text = outputFolder + GlobalPatams.fileName_tech;
                 }
@@ -89,21 +89,21 @@ namespace OffLineBidingDocProduction.Forms
         private void btn_preview_Click(object sender, EventArgs e)
         {
             // This preview button reads the price box, not a chapter box.
-            string text1 = tb_priceAtt.Text;
-            if (string.IsNullOrWhiteSpace(text1))
+            string pdfPath = tb_priceAtt.Text;
+            if (string.IsNullOrWhiteSpace(pdfPath))
             {
                 MessageBox.Show("请选择章节正文附件");
             }
             else
             {
-                if (!System.IO.File.Exists(text1))
+                if (!System.IO.File.Exists(pdfPath))
                 {
                     MessageBox.Show("pdf文件不存在。");
                 }
                 else
                 {
                     //显示预览窗口
-                    Form_PdfPreview newFrm = new Form_PdfPreview(text1);
+                    Form_PdfPreview newFrm = new Form_PdfPreview(pdfPath);
                     // Shown modeless, so several previews can be open at once.
                     newFrm.Show();
                 }
@@ -158,14 +158,14 @@ namespace OffLineBidingDocProduction.Forms
         /// <param name="e"></param>
         private void btn_quaAdd_Click(object sender, EventArgs e)
         {
-            System.Windows.Forms.OpenFileDialog f_price = new OpenFileDialog();
-            f_price.FilterIndex = 2;
-            f_price.Filter = "pdf文件(*.pdf)|*.pdf";
-            f_price.RestoreDirectory = true;
-            f_price.FilterIndex = 1;
-            if (f_price.ShowDialog() == DialogResult.OK)
+            System.Windows.Forms.OpenFileDialog f_qua = new OpenFileDialog();
+            f_qua.FilterIndex = 2;
+            f_qua.Filter = "pdf文件(*.pdf)|*.pdf";
+            f_qua.RestoreDirectory = true;
+            f_qua.FilterIndex = 1;
+            if (f_qua.ShowDialog() == DialogResult.OK)
             {
-                string newFileName_ext = f_price.FileName.ToString();
+                string newFileName_ext = f_qua.FileName.ToString();
                 string fileExt = newFileName_ext.Substring(newFileName_ext.LastIndexOf(".") + 1);
                 bool flag = true;
                 if ("pdf".Equals(fileExt.ToLower()))
@@ -194,21 +194,21 @@ namespace OffLineBidingDocProduction.Forms
         /// <param name="e"></param>
         private void btn_quaPrev_Click(object sender, EventArgs e)
         {
-            string text1 = tb_qua.Text;
-            if (string.IsNullOrWhiteSpace(text1))
+            string pdfPath = tb_qua.Text;
+            if (string.IsNullOrWhiteSpace(pdfPath))
             {
                 MessageBox.Show("请选择章节正文附件");
             }
             else
             {
-                if (!System.IO.File.Exists(text1))
+                if (!System.IO.File.Exists(pdfPath))
                 {
                     MessageBox.Show("pdf文件不存在。");
                 }
                 else
                 {
                     //显示预览窗口
-                    Form_PdfPreview newFrm = new Form_PdfPreview(text1);
+                    Form_PdfPreview newFrm = new Form_PdfPreview(pdfPath);
                     newFrm.Show();
                 }
             }
@@ -221,21 +221,21 @@ namespace OffLineBidingDocProduction.Forms
         /// <param name="e"></param>
         private void btn_bizPrev_Click(object sender, EventArgs e)
         {
-            string text1 = tb_biz.Text;
-            if (string.IsNullOrWhiteSpace(text1))
+            string pdfPath = tb_biz.Text;
+            if (string.IsNullOrWhiteSpace(pdfPath))
             {
                 MessageBox.Show("请选择章节正文附件");
             }
             else
             {
-                if (!System.IO.File.Exists(text1))
+                if (!System.IO.File.Exists(pdfPath))
                 {
                     MessageBox.Show("pdf文件不存在。");
                 }
                 else
                 {
                     //显示预览窗口
-                    Form_PdfPreview newFrm = new Form_PdfPreview(text1);
+                    Form_PdfPreview newFrm = new Form_PdfPreview(pdfPath);
                     newFrm.Show();
                 }
             }
@@ -248,14 +248,14 @@ namespace OffLineBidingDocProduction.Forms
         /// <param name="e"></param>
         private void btn_bizAdd_Click(object sender, EventArgs e)
         {
-            System.Windows.Forms.OpenFileDialog f_price = new OpenFileDialog();
-            f_price.FilterIndex = 2;
-            f_price.Filter = "pdf文件(*.pdf)|*.pdf";
-            f_price.RestoreDirectory = true;
-            f_price.FilterIndex = 1;
-            if (f_price.ShowDialog() == DialogResult.OK)
+            System.Windows.Forms.OpenFileDialog f_biz = new OpenFileDialog();
+            f_biz.FilterIndex = 2;
+            f_biz.Filter = "pdf文件(*.pdf)|*.pdf";
+            f_biz.RestoreDirectory = true;
+            f_biz.FilterIndex = 1;
+            if (f_biz.ShowDialog() == DialogResult.OK)
             {
-                string newFileName_ext = f_price.FileName.ToString();
+                string newFileName_ext = f_biz.FileName.ToString();
                 string fileExt = newFileName_ext.Substring(newFileName_ext.LastIndexOf(".") + 1);
                 bool flag = true;
                 if ("pdf".Equals(fileExt.ToLower()))
@@ -283,21 +283,21 @@ namespace OffLineBidingDocProduction.Forms
         /// <param name="e"></param>
         private void btn_techPrev_Click(object sender, EventArgs e)
         {
-            string text1 = tb_tech.Text;
-            if (string.IsNullOrWhiteSpace(text1))
+            string pdfPath = tb_tech.Text;
+            if (string.IsNullOrWhiteSpace(pdfPath))
             {
                 MessageBox.Show("请选择章节正文附件");
             }
             else
             {
-                if (!System.IO.File.Exists(text1))
+                if (!System.IO.File.Exists(pdfPath))
                 {
                     MessageBox.Show("pdf文件不存在。");
                 }
                 else
                 {
                     //显示预览窗口
-                    Form_PdfPreview newFrm = new Form_PdfPreview(text1);
+                    Form_PdfPreview newFrm = new Form_PdfPreview(pdfPath);
                     newFrm.Show();
                 }
             }
@@ -309,14 +309,14 @@ namespace OffLineBidingDocProduction.Forms
         /// <param name="e"></param>
         private void btn_techAdd_Click(object sender, EventArgs e)
         {
-            System.Windows.Forms.OpenFileDialog f_price = new OpenFileDialog();
-            f_price.FilterIndex = 2;
-            f_price.Filter = "pdf文件(*.pdf)|*.pdf";
-            f_price.RestoreDirectory = true;
-            f_price.FilterIndex = 1;
-            if (f_price.ShowDialog() == DialogResult.OK)
+            System.Windows.Forms.OpenFileDialog f_tech = new OpenFileDialog();
+            f_tech.FilterIndex = 2;
+            f_tech.Filter = "pdf文件(*.pdf)|*.pdf";
+            f_tech.RestoreDirectory = true;
+            f_tech.FilterIndex = 1;
+            if (f_tech.ShowDialog() == DialogResult.OK)
             {
-                string newFileName_ext = f_price.FileName.ToString();
+                string newFileName_ext = f_tech.FileName.ToString();
                 string fileExt = newFileName_ext.Substring(newFileName_ext.LastIndexOf(".") + 1);
                 bool flag = true;
                 if ("pdf".Equals(fileExt.ToLower()))
@@ -359,14 +359,14 @@ namespace OffLineBidingDocProduction.Forms
                 // This builds the same path that Form_split_Load checks at startup, as long as
                 // goalFolder is GlobalPatams.folderExportPart.
                 string goalPath = outputFolder + goalFolder + @"\" + goalPdfNameExt;
-                bool flag1 = CopyToFolder(pdfPath, goalPath);
+                bool copied = CopyToFolder(pdfPath, goalPath);
                 // The node is replaced only once the copy is made, so a failed copy keeps the old
                 // node.
-                bool flag2 = flag1 && XmlHelper.DeleteNode_Att(GlobalPatams.docId, xmlNodeId);
-                bool flag3 = flag1 && XmlHelper.InsertNodes_Att(GlobalPatams.docId, xmlNodeId, xmlNodeName, pdfName, null);
+                bool nodeDeleted = copied && XmlHelper.DeleteNode_Att(GlobalPatams.docId, xmlNodeId);
+                bool nodeInserted = copied && XmlHelper.InsertNodes_Att(GlobalPatams.docId, xmlNodeId, xmlNodeName, pdfName, null);
 
                 // All three steps must succeed for true. A failure does not say which step failed.
-                flag = flag1 & flag2 & flag3;
+                flag = copied & nodeDeleted & nodeInserted;
             }
             return flag;
         }
