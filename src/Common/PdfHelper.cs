@@ -52,7 +52,6 @@ namespace OffLineBidingDocProduction.Common
                     string node_id = rootMark[0]["node_id"].ToString();
                     string node_name = rootMark[0]["node_name"].ToString();
                     string node_att = rootMark[0]["node_att"].ToString();
-                    string parentid = rootMark[0]["parent_id"].ToString();
 
                     //添加根目录
                     BaseFont rootfont = BaseFont.CreateFont();

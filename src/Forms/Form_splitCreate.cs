@@ -64,7 +64,7 @@ namespace OffLineBidingDocProduction.Forms
             else
             {
                 path = GlobalPatams.Tree_Tech;
-            };
+            }
             if (!File.Exists(path))
             {
                 MessageBox.Show(path + ":JSON文本不存在");
@@ -90,8 +90,7 @@ namespace OffLineBidingDocProduction.Forms
                 pNode.Text = fieldName;
                 treeView1.Nodes.Add(pNode);
                 //End of TreeView first node
-                string fatherChildren = children;
-                InitTreeCompanyChildNode(pNode, fatherChildren);
+                InitTreeCompanyChildNode(pNode, children);
             }
         }
 
@@ -181,17 +180,15 @@ namespace OffLineBidingDocProduction.Forms
                 // ToLower. A name without a dot gives the whole path, which fails.
                 string suffix = filepath.Substring(filepath.LastIndexOf(".") + 1);
 
-                bool boolK = true;
+                bool flag = true;
                 if ("pdf".Equals(suffix.ToLower()))
                 {
-                    boolK = true;
+                    flag = true;
                 }
                 else
                 {
-                    boolK = false;
+                    flag = false;
                 }
-
-                bool flag = boolK;
                 if (!flag)
                 {
                     MessageBox.Show("选择的附件格式不是*.pdf文件。");
@@ -229,29 +226,26 @@ namespace OffLineBidingDocProduction.Forms
                 MessageBox.Show("请选择“章节正文附件”。");
                 return;
             }
-            string _wordname = filePath0.Substring(filePath0.LastIndexOf("\\") + 1);
-
             string tmdir = GlobalPatams.CreateOutputFolder();
-            string path = tb_mainAtt.Text.Trim();
             string filePath1 = "";
             if ("B".Equals(splitMark))
             {
                 // Only the file name is kept: "D:\in\ch1.pdf" becomes tmdir + folderPartBiz +
                 // "\ch1.pdf".
-                filePath1 = tmdir + GlobalPatams.folderPartBiz + "\\" + System.IO.Path.GetFileName(path);
+                filePath1 = tmdir + GlobalPatams.folderPartBiz + "\\" + System.IO.Path.GetFileName(filePath0);
             }
             else
             {
-                filePath1 = tmdir + GlobalPatams.folderPartTech + "\\" + System.IO.Path.GetFileName(path);
+                filePath1 = tmdir + GlobalPatams.folderPartTech + "\\" + System.IO.Path.GetFileName(filePath0);
             }
             // The node is replaced only once the copy is made, and success is shown only when all
             // three steps return true.
-            bool bool_1 = CopyToFolder(path, filePath1);
-            bool bool_2 = bool_1 && XmlHelper.DeleteNode_Att(GlobalPatams.docId, _strNodeId);
-            bool bool_3 = bool_1 && XmlHelper.InsertNodes_Att(GlobalPatams.docId, _strNodeId, _strNodeName, filePath1, null);
+            bool copied = CopyToFolder(filePath0, filePath1);
+            bool nodeDeleted = copied && XmlHelper.DeleteNode_Att(GlobalPatams.docId, _strNodeId);
+            bool nodeInserted = copied && XmlHelper.InsertNodes_Att(GlobalPatams.docId, _strNodeId, _strNodeName, filePath1, null);
 
             string msg = "保存失败";
-            if (bool_2 && bool_1 && bool_3)
+            if (nodeDeleted && copied && nodeInserted)
             {
                 msg = "保存成功";
             }
