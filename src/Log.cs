@@ -47,7 +47,6 @@ namespace OffLineBidingDocProduction
 
             }
             catch{}
-            finally { }
         }
 
         /// <summary>
@@ -89,7 +88,6 @@ namespace OffLineBidingDocProduction
                 }
             }
             catch { }
-            finally { }
         }
     }
 }
